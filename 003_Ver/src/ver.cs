@@ -265,9 +265,8 @@ namespace Ver
 
         public override int GetHashCode()
         {
-            // The hash includes suffix tags although equality ignores them, so two equal versions
-            // with different suffixes can hash differently.
-            return ToString().GetHashCode();
+            // Only X, Y and Z, as Equals compares; suffix tags are left out.
+            return HashCode.Combine(X, Y, Z);
         }
 
         public static bool operator <=(Ver a, Ver b)
