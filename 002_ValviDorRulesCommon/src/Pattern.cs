@@ -96,9 +96,9 @@ namespace ValviDor.Rules.Common
         }
         public void ReplaceWith(Pattern p)
         {
-            // The list is shared rather than copied, so a later ShrinkHead on either pattern
-            // changes both.
-            Card = p.Card;
+            // A new list, as in the copy constructor, so a later ShrinkHead on either pattern
+            // leaves the other's cards in place.
+            Card = new List<Card>(p.Card);
             PairCount = p.PairCount;
 
         }
