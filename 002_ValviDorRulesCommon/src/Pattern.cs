@@ -86,7 +86,7 @@ namespace ValviDor.Rules.Common
 
         public bool IsTractor()
         {
-            return PairCount > 0;
+            return PairCount > 1;
         }
 
         public void Clear()
