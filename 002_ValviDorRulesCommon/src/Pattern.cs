@@ -117,7 +117,7 @@ namespace ValviDor.Rules.Common
             }
 
             // An odd count here would split one of the pairs of a tractor of two or more pairs.
-            if (IsTractor() && PairCount > 1 && n % 2 == 1)
+            if (IsTractor() && n % 2 == 1)
             {
                 throw new InvalidOperationException();
             }
