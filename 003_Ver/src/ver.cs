@@ -259,8 +259,7 @@ namespace Ver
             {
                 return true;
             }
-            Ver v = (Ver)obj;
-            return CompareTo(v) == 0;
+            return CompareTo(obj) == 0;
         }
 
         public override int GetHashCode()
